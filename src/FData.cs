@@ -36,11 +36,11 @@ public class FData : IEnumerator, IEnumerable
     {
         // The first call leaves the start values alone, so the first row is (start, preStart). For
         // a=0, b=1, c=3 the rows are (1,0), (1,1), (2,1).
-        if (count_ != 0)
+        if (count_ != 0 && count_ < maxCount_)
         {
             int x = current_;
-            // The sum is an int and can pass the int range for large counts.
-            current_ += previous_;
+            // The sum is checked: past the int range it throws OverflowException instead of wrapping.
+            current_ = checked(current_ + previous_);
             previous_ = x;
         }
         count_++;

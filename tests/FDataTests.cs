@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using Xunit;
@@ -36,5 +37,12 @@ public class FDataTests
         Rows(fibonacci);
         ((IEnumerator)fibonacci).Reset();
         Assert.Equal(new[] { "3 2", "5 3", "8 5" }, Rows(fibonacci));
+    }
+
+    [Fact]
+    public void SumPastIntRangeThrows()
+    {
+        Assert.Equal("1836311903 1134903170", Rows(FData.Fibonacci(0, 1, 46))[45]);
+        Assert.Throws<OverflowException>(() => Rows(FData.Fibonacci(0, 1, 47)));
     }
 }
