@@ -36,16 +36,16 @@ public class FData : IEnumerator, IEnumerable
     {
         // The first call leaves the start values alone, so the first row is (start, preStart). For
         // a=0, b=1, c=3 the rows are (1,0), (1,1), (2,1).
-        if (count_ != 0 && count_ < maxCount_)
+        count_++;
+        // Yields exactly maxCount_ rows, and none when count is zero or negative.
+        if (count_ > maxCount_) return false;
+        if (count_ != 1)
         {
             int x = current_;
             // The sum is checked: past the int range it throws OverflowException instead of wrapping.
             current_ = checked(current_ + previous_);
             previous_ = x;
         }
-        count_++;
-        // Yields exactly maxCount_ rows, and none when count is zero or negative.
-        if (count_ > maxCount_) return false;
         return true;
     }
 
