@@ -79,8 +79,8 @@ public class FData : IEnumerator, IEnumerable
     public static void FillRow(Object obj, out int nextout, out int prevout)
     {
         FData fdata = (FData)obj;
-        nextout = (int)fdata.current_;
-        prevout = (int)fdata.previous_;
+        nextout = fdata.current_;
+        prevout = fdata.previous_;
     }
 
 }
